@@ -294,16 +294,23 @@ namespace ServoConfig
 		/// <summary>
 		/// Collects reply bytes into the buffer chosen by keyValue, at rcvIndex, until the expected
 		/// frame length is reached. The request is finished only at an exact count, so a longer or
-		/// shorter reply never completes it.
+		/// shorter reply never completes it: bytes that would run past the buffer are dropped.
+		/// The port raises it on its own thread, so it passes itself to the window's thread, where
+		/// the controls are updated.
 		/// </summary>
 		private void onReceive(System.Object sender, EventArgs e)
 		{
+			if (this.InvokeRequired) {
+				this.BeginInvoke(new EventHandler(onReceive), sender, e);
+				return;
+			}
 			int num = mscom.BytesToRead;
 			short addr = 0;
 			short setValue=0;
 			switch (keyValue) {
 				case KeyValue.Ignore: break;
 				case KeyValue.Readpa: {
+					if (rcvIndex + num > readpa_rcv.Length) { mscom.DiscardInBuffer(); break; }
 					mscom.Read(readpa_rcv, rcvIndex, num);
 					rcvIndex += num;
 					if (rcvIndex == 163) {
@@ -320,6 +327,7 @@ namespace ServoConfig
 				case KeyValue.Readsta: break;
 				case KeyValue.Readp3: break;
 				case KeyValue.Connect: {
+					if (rcvIndex + num > connect_rcv.Length) { mscom.DiscardInBuffer(); break; }
 					mscom.Read(connect_rcv, rcvIndex, num);
 					rcvIndex += num;
 					if (rcvIndex == 5) {
@@ -330,6 +338,7 @@ namespace ServoConfig
 					}
 				} break;
 				case KeyValue.ReadOne: {
+					if (rcvIndex + num > readone_rcv.Length) { mscom.DiscardInBuffer(); break; }
 					mscom.Read(readone_rcv, rcvIndex, num);
 					rcvIndex += num;
 					if (rcvIndex == 7) {
@@ -346,6 +355,7 @@ namespace ServoConfig
 					}
 				} break;
 				case KeyValue.WriteOne: {
+					if (rcvIndex + num > writeone_rcv.Length) { mscom.DiscardInBuffer(); break; }
 					mscom.Read(writeone_rcv, rcvIndex, num);
 					rcvIndex += num;
 					if (rcvIndex == 8) {
@@ -356,6 +366,7 @@ namespace ServoConfig
 					}
 				} break;
 				case KeyValue.WriteDebug: {
+					if (rcvIndex + num > this.debugDialog.debugreceive.Length) { mscom.DiscardInBuffer(); break; }
 					mscom.Read(this.debugDialog.debugreceive, rcvIndex, num);
 					rcvIndex += num;
 					if (rcvIndex == 8) {
@@ -410,11 +421,11 @@ namespace ServoConfig
 		{
 			openParamDialog.Filter = "打开参数(*.par)|*.par";
 			if (openParamDialog.ShowDialog() == DialogResult.OK) {
-				using (System.IO.FileStream fs = new System.IO.FileStream(openParamDialog.FileName, System.IO.FileMode.Open, System.IO.FileAccess.ReadWrite)) {
+				using (System.IO.FileStream fs = new System.IO.FileStream(openParamDialog.FileName, System.IO.FileMode.Open, System.IO.FileAccess.Read)) {
 					System.IO.BinaryReader br = new System.IO.BinaryReader(fs); 
 					// A parameter file is read straight into the reply buffer, so reloadData shows
 					// a loaded file exactly like a frame read from the drive.
-					readpa_rcv = br.ReadBytes(163);
+					br.ReadBytes(163).CopyTo(readpa_rcv, 0);
 					br.Close();
 					fs.Close();
 				}

@@ -30,8 +30,8 @@ namespace ServoConfig
 			reloadData();
 		}
 		/// <summary>
-		/// Shows the 79 words of readpa_rcv, word i high byte first at 3 + 2i. onReceive calls this
-		/// from the port's thread, so the grid is then filled on its own thread.
+		/// Shows the 79 words of readpa_rcv, word i high byte first at 3 + 2i, always on the grid's
+		/// own thread.
 		/// </summary>
 		public void reloadData()
 		{

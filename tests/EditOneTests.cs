@@ -1,3 +1,4 @@
+using System.Threading;
 using System.Windows.Forms;
 using ServoConfig;
 using Xunit;
@@ -9,7 +10,10 @@ public class EditOneTests : UiTest
 	{
 		var main = Ui.Start();
 		Ui.WriteOne(main, "5", "300");
+		int thread = 0;
+		main.EditOneDilog.readstatus.TextChanged += delegate { thread = Thread.CurrentThread.ManagedThreadId; };
 		Assert.Equal("300", Ui.ReadOne(main, "5"));
+		Assert.Equal(Thread.CurrentThread.ManagedThreadId, thread);
 		Ui.WriteOne(main, "65535", "-32768");
 		Assert.Equal("-32768", Ui.ReadOne(main, "65535"));
 		Assert.Equal("0", Ui.ReadOne(main, "6"));

@@ -40,6 +40,26 @@ public class ParamChildTests : UiTest
 		Ui.Click(main, "文件", "打开参数");
 		Assert.Equal("300", Value(main, 0));
 		Assert.Equal("-2", Value(main, 78));
+		// A file that another program holds open for reading only opens too.
+		File.WriteAllBytes(file, new byte[163]);
+		using (new FileStream(file, FileMode.Open, FileAccess.Read, FileShare.Read)) {
+			Ui.Answer("DialogForm", form => Ui.All(form).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file);
+			Ui.Click(main, "文件", "打开参数");
+		}
+		Assert.Equal("0", Value(main, 0));
+	}
+
+	[Fact]
+	public void ReadClickedTwiceDropsTheBytesThatDoNotFit()
+	{
+		var main = Ui.Start();
+		Ui.Click(main, "编辑参数");
+		Ui.ClickButton(main.pChild, "读取参数");
+		Ui.ClickButton(main.pChild, "读取参数");
+		Ui.WaitFor(() => !main.isDoing);
+		Assert.Equal(0, Ui.BytesToRead(main));
+		Ui.ClickButton(main.pChild, "读取参数");
+		Ui.WaitFor(() => main.pChild.paramStaDis.Text == "读取参数成功");
 	}
 
 	[Fact]

@@ -90,6 +90,12 @@ static class Ui
 		return (bool)port.GetType().GetProperty("IsOpen").GetValue(port);
 	}
 
+	public static int BytesToRead(MainWindow main)
+	{
+		object port = typeof(MainWindow).GetField("mscom", Flags).GetValue(main);
+		return (int)port.GetType().GetProperty("BytesToRead").GetValue(port);
+	}
+
 	/// <summary>
 	/// Clicks the menu item at path (menu, item) or the toolbar button with that text or tooltip.
 	/// </summary>
