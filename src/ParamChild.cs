@@ -30,15 +30,10 @@ namespace ServoConfig
 			reloadData();
 		}
 		/// <summary>
-		/// Shows the 79 words of readpa_rcv, word i high byte first at 3 + 2i, always on the grid's
-		/// own thread.
+		/// Shows the 79 words of readpa_rcv, word i high byte first at 3 + 2i.
 		/// </summary>
 		public void reloadData()
 		{
-			if (this.InvokeRequired) {
-				this.Invoke(new MethodInvoker(reloadData));
-				return;
-			}
 			for (int i = 0; i < 79; i++) {
 				short value = (short)(main.readpa_rcv[3 + i * 2] << 8 | main.readpa_rcv[4 + i * 2]);
 				this.paramGrid.Rows[i].Cells[1].Value = value.ToString();
