@@ -57,7 +57,7 @@ public class ParamChildTests : UiTest
 		Ui.ClickButton(main.pChild, "读取参数");
 		Ui.ClickButton(main.pChild, "读取参数");
 		Ui.WaitFor(() => !main.isDoing);
-		Assert.Equal(0, Ui.BytesToRead(main));
+		Assert.Equal(0, Ui.Port<int>(main, "BytesToRead"));
 		Ui.ClickButton(main.pChild, "读取参数");
 		Ui.WaitFor(() => main.pChild.paramStaDis.Text == "读取参数成功");
 	}

@@ -84,16 +84,18 @@ static class Ui
 		return main.Controls.OfType<StatusStrip>().Single().Items[1].Text;
 	}
 
-	public static bool PortOpen(MainWindow main)
+	/// <summary>
+	/// The value of the named property of the window's serial port.
+	/// </summary>
+	public static T Port<T>(MainWindow main, string property)
 	{
 		object port = typeof(MainWindow).GetField("mscom", Flags).GetValue(main);
-		return (bool)port.GetType().GetProperty("IsOpen").GetValue(port);
+		return (T)port.GetType().GetProperty(property).GetValue(port);
 	}
 
-	public static int BytesToRead(MainWindow main)
+	public static bool PortOpen(MainWindow main)
 	{
-		object port = typeof(MainWindow).GetField("mscom", Flags).GetValue(main);
-		return (int)port.GetType().GetProperty("BytesToRead").GetValue(port);
+		return Port<bool>(main, "IsOpen");
 	}
 
 	/// <summary>
