@@ -305,7 +305,6 @@ namespace ServoConfig
 				return;
 			}
 			int num = mscom.BytesToRead;
-			short addr = 0;
 			short setValue=0;
 			switch (keyValue) {
 				case KeyValue.Ignore: break;
@@ -349,7 +348,6 @@ namespace ServoConfig
 						// 0x2C give 300.
 						setValue |= readone_rcv[3]; setValue <<= 8;
 						setValue |= readone_rcv[4];
-						addr = setValue;
 						this.EditOneDilog.RDecValue.Text = setValue.ToString();
 						this.EditOneDilog.readstatus.Text = "读取参数成功";
 					}
