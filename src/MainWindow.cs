@@ -180,7 +180,7 @@ namespace ServoConfig
 				
 				// An unparsable address stops here, so the port is not opened and no connect
 				// attempt is made.
-				if (!short.TryParse(this.comSetDialog.addrvalue.Text.ToString(), out slaveaddr)) {
+				if (!short.TryParse(this.comSetDialog.addrvalue.Text, out slaveaddr)) {
 					MessageBox.Show("请输入合法的数字");
 				}
 				else {
