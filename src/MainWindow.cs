@@ -29,7 +29,7 @@ namespace ServoConfig
 		public ParamChild pChild;
 		public ComSet comSetDialog;
 		public Debug debugDialog;
-		public EditOne EditOneDilog;
+		public EditOne EditOneDialog;
 
 		private SerialPort mscom = new SerialPort();
 
@@ -348,8 +348,8 @@ namespace ServoConfig
 						// 0x2C give 300.
 						setValue |= readone_rcv[3]; setValue <<= 8;
 						setValue |= readone_rcv[4];
-						this.EditOneDilog.RDecValue.Text = setValue.ToString();
-						this.EditOneDilog.readstatus.Text = "读取参数成功";
+						this.EditOneDialog.RDecValue.Text = setValue.ToString();
+						this.EditOneDialog.readstatus.Text = "读取参数成功";
 					}
 				} break;
 				case KeyValue.WriteOne: {
@@ -360,7 +360,7 @@ namespace ServoConfig
 						rcvIndex = 0;
 						keyValue = KeyValue.Ignore;
 						this.isDoing = false;
-						this.EditOneDilog.writestatus.Text = "写入参数成功";
+						this.EditOneDialog.writestatus.Text = "写入参数成功";
 					}
 				} break;
 				case KeyValue.WriteDebug: {
@@ -473,12 +473,12 @@ namespace ServoConfig
 		private void ReadWriteSingle_Click(object sender, System.EventArgs e)
 		{
 			// Reuses the single register window while it is alive.
-			if (EditOneDilog == null || EditOneDilog.IsDisposed) {
-				EditOneDilog = new EditOne(this);
-				EditOneDilog.Show();
+			if (EditOneDialog == null || EditOneDialog.IsDisposed) {
+				EditOneDialog = new EditOne(this);
+				EditOneDialog.Show();
 			}
 			else {
-				EditOneDilog.Activate();
+				EditOneDialog.Activate();
 			}
 		}
 		/// <summary>

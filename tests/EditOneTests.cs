@@ -11,7 +11,7 @@ public class EditOneTests : UiTest
 		var main = Ui.Start();
 		Ui.WriteOne(main, "5", "300");
 		int thread = 0;
-		main.EditOneDilog.readstatus.TextChanged += delegate { thread = Thread.CurrentThread.ManagedThreadId; };
+		main.EditOneDialog.readstatus.TextChanged += delegate { thread = Thread.CurrentThread.ManagedThreadId; };
 		Assert.Equal("300", Ui.ReadOne(main, "5"));
 		Assert.Equal(Thread.CurrentThread.ManagedThreadId, thread);
 		Ui.WriteOne(main, "65535", "-32768");
@@ -25,10 +25,10 @@ public class EditOneTests : UiTest
 	{
 		var main = Ui.Start();
 		Ui.Click(main, "读写单个寄存器");
-		Assert.Equal("请输入合法的数字", Ui.AnswerMessage(() => Ui.ClickButton(main.EditOneDilog, "读取")));
-		Ui.Find<TextBox>(main.EditOneDilog, "regAddr").Text = "5";
-		Ui.Find<TextBox>(main.EditOneDilog, "writeValue").Text = "40000";
-		Assert.Equal("请输入合法的数字", Ui.AnswerMessage(() => Ui.ClickButton(main.EditOneDilog, "写入")));
+		Assert.Equal("请输入合法的数字", Ui.AnswerMessage(() => Ui.ClickButton(main.EditOneDialog, "读取")));
+		Ui.Find<TextBox>(main.EditOneDialog, "regAddr").Text = "5";
+		Ui.Find<TextBox>(main.EditOneDialog, "writeValue").Text = "40000";
+		Assert.Equal("请输入合法的数字", Ui.AnswerMessage(() => Ui.ClickButton(main.EditOneDialog, "写入")));
 		Assert.Equal(KeyValue.Ignore, main.keyValue);
 	}
 }

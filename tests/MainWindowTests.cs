@@ -29,7 +29,7 @@ public class MainWindowTests : UiTest
 		Ui.Click(main, "编辑参数");
 		Ui.Click(main, "点动调试");
 		Ui.Click(main, "读写单个寄存器");
-		Form[] children = { main.pChild, main.debugDialog, main.EditOneDilog };
+		Form[] children = { main.pChild, main.debugDialog, main.EditOneDialog };
 		Assert.All(children, child => Assert.Same(main, child.MdiParent));
 		Ui.Click(main, "窗口", "水平显示");
 		Assert.Equal(3, children.Select(c => c.Top).Distinct().Count());

@@ -132,21 +132,21 @@ static class Ui
 	public static void WriteOne(MainWindow main, string register, string value)
 	{
 		Click(main, "读写单个寄存器");
-		Find<TextBox>(main.EditOneDilog, "regAddr").Text = register;
-		Find<TextBox>(main.EditOneDilog, "writeValue").Text = value;
-		main.EditOneDilog.writestatus.Text = "";
-		ClickButton(main.EditOneDilog, "写入");
-		WaitFor(() => main.EditOneDilog.writestatus.Text == "写入参数成功");
+		Find<TextBox>(main.EditOneDialog, "regAddr").Text = register;
+		Find<TextBox>(main.EditOneDialog, "writeValue").Text = value;
+		main.EditOneDialog.writestatus.Text = "";
+		ClickButton(main.EditOneDialog, "写入");
+		WaitFor(() => main.EditOneDialog.writestatus.Text == "写入参数成功");
 	}
 
 	public static string ReadOne(MainWindow main, string register)
 	{
 		Click(main, "读写单个寄存器");
-		Find<TextBox>(main.EditOneDilog, "regAddr").Text = register;
-		main.EditOneDilog.readstatus.Text = "";
-		ClickButton(main.EditOneDilog, "读取");
-		WaitFor(() => main.EditOneDilog.readstatus.Text == "读取参数成功");
-		return main.EditOneDilog.RDecValue.Text;
+		Find<TextBox>(main.EditOneDialog, "regAddr").Text = register;
+		main.EditOneDialog.readstatus.Text = "";
+		ClickButton(main.EditOneDialog, "读取");
+		WaitFor(() => main.EditOneDialog.readstatus.Text == "读取参数成功");
+		return main.EditOneDialog.RDecValue.Text;
 	}
 }
 
